@@ -111,7 +111,7 @@ namespace CymeTix
             {
                 if (MyLiveInfo.Instance.bIsLiving)
                 {
-                    if (!Syvolio.MsgBox.Impl.Show(new MessageBoxOption()
+                    if (!MsgBox.Impl.Show(new MessageBoxOption()
                     {
                         MsgText = Tools.getLanguange("Streaming_Need_Confirm_Exit", "Currently live streaming, confirm exit?"),
                         IconVisible = true,

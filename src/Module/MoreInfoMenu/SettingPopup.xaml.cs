@@ -3,21 +3,21 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using HuyaFX.Dispatcher;
-using Nimo.MsgMgr.MsgProtocal;
+using ZenterixFX.Dispatcher;
+using Syvolio.MsgMgr.MsgProtocal;
 using System.Diagnostics;
 using System.Threading;
-using HuyaFX;
-using HuyaFX.UILibrary.UI;
-using Nimo;
-using Nimo.MainFrame.Module.AnchorPanel;
-using Nimo.MainFrame.Module.AnchorPanel.Tools;
+using ZenterixFX;
+using ZenterixFX.UILibrary.UI;
+using Syvolio;
+using Syvolio.MainFrame.Module.AnchorPanel;
+using Syvolio.MainFrame.Module.AnchorPanel.Tools;
 using CymeTix.Module.Title;
-using Nimo.Update;
-using Nimo.MsgMgr.Info;
-using Nimo.MsgMgr.Login;
-using Nimo.MsgBox;
-using Nimo.MsgBox.Option;
+using Syvolio.Update;
+using Syvolio.MsgMgr.Info;
+using Syvolio.MsgMgr.Login;
+using Syvolio.MsgBox;
+using Syvolio.MsgBox.Option;
 using CymeTix.UI;
 
 namespace CymeTix.Module.MoreInfoMenu
@@ -135,7 +135,7 @@ namespace CymeTix.Module.MoreInfoMenu
                 {
                     MsgText = result.sDesc,
                     IconVisible = true,
-                    IconType = Nimo.MsgBox.Option.BoxIconType.Error,
+                    IconType = Syvolio.MsgBox.Option.BoxIconType.Error,
                 });
                 return;
             }

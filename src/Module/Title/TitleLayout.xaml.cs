@@ -108,6 +108,17 @@ namespace CymeTix.Module.Title
 
         private void OnMouseEnter(object sender, MouseEventArgs e)
         {
+            try
+            {
+                if (!_checkShowTimer.IsEnabled)
+                {
+                    _checkShowTimer.Start();
+                }
+                bCtrlHover = true;
+            }
+            catch (Exception)
+            {
+            }
         }
 
         private void OnMouseLeave(object sender, MouseEventArgs e)

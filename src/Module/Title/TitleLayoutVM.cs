@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
-using HuyaFX.UILibrary.Helper;
-using Nimo.MsgMgr.Login;
-using Nimo.MainFrame.Module.AnchorPanel;
+using ZenterixFX.UILibrary.Helper;
+using Syvolio.MsgMgr.Login;
+using Syvolio.MainFrame.Module.AnchorPanel;
 using CymeTix.Module.MoreInfoMenu;
-using Nimo.Update;
+using Syvolio.Update;
 using System.Reflection;
-using Nimo.MsgMgr;
-using Nimo.MsgMgr.Info;
+using Syvolio.MsgMgr;
+using Syvolio.MsgMgr.Info;
 using CymeTix.UI;
-using Nimo.MsgBox.Option;
-using Nimo.MainFrame.Module.AnchorPanel.Tools;
+using Syvolio.MsgBox.Option;
+using Syvolio.MainFrame.Module.AnchorPanel.Tools;
 
 namespace CymeTix.Module.Title
 {
