@@ -1,6 +1,5 @@
 // Stand-in for the room server and the streaming engine: they are hosts that are not here, so
 // they keep state and log what they would send.
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZenterixFX.Log;
 using Syvolio.MsgMgr.Info;
@@ -38,13 +37,12 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.Tools
     }
 
     /// <summary>
-    /// The streaming engine: records each command it is sent.
+    /// The streaming engine: each command it is sent is recorded in the log.
     /// </summary>
     public class ObsManager
     {
         public static ObsManager Instance { get; } = new ObsManager();
 
-        public List<string> vSent = new List<string>();
         public bool bWndDetached = false;
 
         public void SendExeClickSettings()
@@ -60,10 +58,6 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.Tools
 
         public void Send(string sCommand)
         {
-            lock (vSent)
-            {
-                vSent.Add(sCommand);
-            }
             Logging.Impl.Info("To engine: " + sCommand);
         }
     }
