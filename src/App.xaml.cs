@@ -78,8 +78,10 @@ namespace CymeTix
                     init();
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                Logging.Impl.Error("Exception: " + ex.ToString());
+            }
         }
 
         /// <summary>

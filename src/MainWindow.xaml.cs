@@ -68,15 +68,15 @@ namespace CymeTix
         }
 
         /// <summary>
-        /// A system close, such as Alt+F4 or the taskbar menu, is marked handled and exits at once.
-        /// This path does not go through the live-streaming confirmation in OnCloseButtonClicked.
+        /// A system close, such as Alt+F4 or the taskbar menu, is marked handled and takes the close
+        /// button's path, which stops a live stream and ends the message server before exiting.
         /// </summary>
         public System.IntPtr WpfHandleWinowMsg(System.IntPtr hwnd, int msg, System.IntPtr wParam, System.IntPtr lParam, ref bool handled)
         {
             if (msg == WM_SYSCOMMAN && (int)wParam == SC_CLOSE)
             {
                 handled = true;
-                App.Ins.ExitApp();
+                OnCloseButtonClicked();
             }
             return System.IntPtr.Zero;
         }
