@@ -18,7 +18,7 @@ namespace CymeTix
     {
         private static App _ins;
         private Mutex mutex = null;
-        private const int SW_SHOWNOMAL = 1;
+        private const int SW_SHOWNORMAL = 1;
         private Dictionary<string, string> vArgs = new Dictionary<string, string>();
         private StartupEventArgs _startupEventArgs;
 
@@ -109,7 +109,7 @@ namespace CymeTix
                         continue;
                     }
 
-                    ShowWindowAsync(process.MainWindowHandle, SW_SHOWNOMAL);
+                    ShowWindowAsync(process.MainWindowHandle, SW_SHOWNORMAL);
                     SetForegroundWindow(process.MainWindowHandle);
                     Process.GetCurrentProcess().Kill();
                     return true;

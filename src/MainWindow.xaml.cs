@@ -17,7 +17,7 @@ namespace CymeTix
     /// </summary>
     public partial class MainWindow
     {
-        private const int WM_SYSCOMMAN = 0x0112;
+        private const int WM_SYSCOMMAND = 0x0112;
         private const int SC_CLOSE = 0xF060;
 
         public MainWindow()
@@ -73,7 +73,7 @@ namespace CymeTix
         /// </summary>
         public System.IntPtr WpfHandleWinowMsg(System.IntPtr hwnd, int msg, System.IntPtr wParam, System.IntPtr lParam, ref bool handled)
         {
-            if (msg == WM_SYSCOMMAN && (int)wParam == SC_CLOSE)
+            if (msg == WM_SYSCOMMAND && (int)wParam == SC_CLOSE)
             {
                 handled = true;
                 OnCloseButtonClicked();
