@@ -48,8 +48,8 @@ namespace CymeTix.Module.Title
                 // Screen pixels are divided by the DPI scale to get WPF units, and the popup's
                 // left edge is placed 100 units left of the button centre. For example, X 1500 at
                 // scale 1.5 with a 40-wide button gives 1000 + 20 - 100 = 920.
-                _popup.Left = point.X / (double)dDpiScale + settBtn.ActualWidth / 2 - 100;
-                _popup.Top = point.Y / (double)dDpiScale + settBtn.ActualHeight + 1;
+                _popup.Left = point.X / dDpiScale + settBtn.ActualWidth / 2 - 100;
+                _popup.Top = point.Y / dDpiScale + settBtn.ActualHeight + 1;
                 _popup.Show();
             }
             // Keeps a hide tick that is already pending from closing the popup that was just
@@ -150,8 +150,8 @@ namespace CymeTix.Module.Title
                     Point point = settBtn.PointToScreen(new Point(0, 0));
                     if (_popup != null)
                     {
-                        _popup.Left = point.X / (double)dDpiScale + settBtn.ActualWidth / 2 - 100;
-                        _popup.Top = point.Y / (double)dDpiScale + settBtn.ActualHeight + 1;
+                        _popup.Left = point.X / dDpiScale + settBtn.ActualWidth / 2 - 100;
+                        _popup.Top = point.Y / dDpiScale + settBtn.ActualHeight + 1;
                         _popup.Show();
                     }
                 }
