@@ -22,9 +22,6 @@ namespace CymeTix
 
         public MainWindow()
         {
-            double dDpiScale = ZenterixFX.UILibrary.Util.DpiScale.GetDpiScale();
-            dDpiScale = (dDpiScale == 0) ? 1 : dDpiScale;
-
             double SMWidth = System.Windows.SystemParameters.WorkArea.Size.Width;
             double SMHeight = System.Windows.SystemParameters.WorkArea.Size.Height;
 

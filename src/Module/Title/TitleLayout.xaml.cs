@@ -40,7 +40,6 @@ namespace CymeTix.Module.Title
 
         private void MoreInfo_Click(object sender, RoutedEventArgs e)
         {
-            Point mousePosInCtrl = Mouse.GetPosition(settBtn);
             double dDpiScale = SystemHelper.dWndDIP;
             Point point = settBtn.PointToScreen(new Point(0, 0));
             if (_popup != null)
